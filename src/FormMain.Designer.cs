@@ -69,6 +69,7 @@ namespace FileShredderXtreme
             // openFileDialog1
             // 
             this.openFileDialog1.FileName = "openFileDialog1";
+            this.openFileDialog1.Multiselect = true;
             // 
             // labelProgress
             // 

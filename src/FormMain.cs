@@ -31,12 +31,12 @@ namespace FileShredderXtreme
 
         public FormMain()
         {
-            // This check runs before InitializeComponent. Application.Exit only posts a shutdown,
-            // so the constructor still finishes and Main still calls Application.Run on this form.
+            // This check runs before InitializeComponent. Environment.Exit ends the process here,
+            // so Main never calls Application.Run on this form.
             if (!IsAdministrator())
             {
                 MessageBox.Show("Due to the fact this application needs to delete files, it requires Administrator Access. The application will now close.\n\nPlease re-open it and click 'YES'.", "Administrator access required", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                Application.Exit();
+                Environment.Exit(0);
             }
 
             InitializeComponent();
