@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using FileShredderXtreme;
 using Xunit;
 
 namespace FileShredderXtreme.Tests
@@ -45,8 +44,8 @@ namespace FileShredderXtreme.Tests
 
         /// <summary>
         /// Runs the action while a timer answers each dialog or message box it opens: text typed
-        /// into a file dialog's name box, then the form's accept button, else Close. Returns each
-        /// answered form's caption and control texts.
+        /// into a file dialog's name box, then the form's accept button, else Close; one still open
+        /// at the next tick is closed. Returns each answered form's caption and control texts.
         /// </summary>
         private List<string> Answering(Action action, string typed = null)
         {
@@ -58,16 +57,19 @@ namespace FileShredderXtreme.Tests
                 {
                     foreach (var open in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        if (open == form || !open.Visible || !handled.Add(open))
+                        if (open == form || !open.Visible)
                             continue;
+                        if (!handled.Add(open))
+                        {
+                            open.Close();
+                            continue;
+                        }
                         seen.Add(open.Text + "\n" + string.Join("\n", All(open).Select(c => c.Text)));
                         var name = All(open).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
                         if (name != null)
                             name.Text = typed;
-                        if (open.AcceptButton != null)
-                            open.AcceptButton.PerformClick();
-                        else
-                            open.Close();
+                        // Answered after this tick, so that a box the answer opens is seen too.
+                        open.BeginInvoke(open.AcceptButton != null ? new MethodInvoker(open.AcceptButton.PerformClick) : open.Close);
                     }
                 };
                 timer.Start();
@@ -83,10 +85,10 @@ namespace FileShredderXtreme.Tests
             return path;
         }
 
-        private List<string> AddFiles(params string[] names)
+        private void AddFiles(params string[] names)
         {
             Get<OpenFileDialog>("openFileDialog1").InitialDirectory = temp;
-            return Answering(() => Click("buttonAddFiles"), string.Join(" ", names.Select(n => "\"" + n + "\"")));
+            Answering(() => Click("buttonAddFiles"), string.Join(" ", names.Select(n => "\"" + n + "\"")));
         }
 
         private List<string> AddFolder(string path)
@@ -198,7 +200,20 @@ namespace FileShredderXtreme.Tests
             var drives = Get<ComboBox>("comboBoxShredFreeSpace");
             drives.SelectedIndex = drives.Items.Add(temp + " (in a test)");
             form.BeginInvoke(new MethodInvoker(() => Click("buttonShredFreeSpace")));
-            var seen = Answering(() => Click("buttonShredFreeSpace"));
+            List<string> seen;
+            var runaway = false;
+            // Should the abort fail, this stops the run on the whole free space of the temp drive.
+            using (var guard = new Timer { Interval = 5000 })
+            {
+                guard.Tick += delegate
+                {
+                    runaway = true;
+                    typeof(FormMain).GetField("abortShredding", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
+                };
+                guard.Start();
+                seen = Answering(() => Click("buttonShredFreeSpace"));
+            }
+            Assert.False(runaway);
             Assert.Equal("Free Space Shredding aborted", seen.Single().Split('\n')[0]);
             Assert.True(Get<ProgressBar>("progressBarShredding").Value < 100);
             Assert.Empty(Directory.GetFileSystemEntries(temp));
