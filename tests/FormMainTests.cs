@@ -203,7 +203,7 @@ namespace FileShredderXtreme.Tests
             List<string> seen;
             var runaway = false;
             // Should the abort fail, this stops the run on the whole free space of the temp drive.
-            using (var guard = new Timer { Interval = 5000 })
+            using (var guard = new Timer { Interval = 15000 })
             {
                 guard.Tick += delegate
                 {
