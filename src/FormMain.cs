@@ -134,8 +134,16 @@ namespace FileShredderXtreme
                 {
                     if (Directory.Exists(path))
                     {
-                        fileCount += Directory.GetFiles(path, "*", SearchOption.AllDirectories).Length;
-                        folderCount += Directory.GetDirectories(path, "*", SearchOption.AllDirectories).Length;
+                        try
+                        {
+                            fileCount += Directory.GetFiles(path, "*", SearchOption.AllDirectories).Length;
+                            folderCount += Directory.GetDirectories(path, "*", SearchOption.AllDirectories).Length;
+                        }
+                        catch (UnauthorizedAccessException)
+                        {
+                            // A folder that may not be listed is left uncounted; shredding it
+                            // records the error below.
+                        }
                     }
                     else if (File.Exists(path))
                     {
@@ -296,6 +304,13 @@ namespace FileShredderXtreme
                                 {
                                     Console.WriteLine("IO EXCEPTION: " + ds.Message + ds.InnerException + ds.StackTrace);
                                     errorList += "\n" + ds.Message + " " + ds.InnerException;
+                                }
+                                catch (UnauthorizedAccessException ua)
+                                {
+                                    // A folder that may not be listed, moved or deleted is recorded
+                                    // the same way, so the worker thread does not end the program.
+                                    Console.WriteLine("UNAUTHORIZED ACCESS EXCEPTION: " + ua.Message + ua.InnerException + ua.StackTrace);
+                                    errorList += "\n" + ua.Message + " " + ua.InnerException;
                                 }
                             }
                         }

@@ -85,6 +85,11 @@ namespace FileShredderXtreme.Tests
             return path;
         }
 
+        private static void Chattr(string flag, string path)
+        {
+            System.Diagnostics.Process.Start("chattr", flag + " " + path).WaitForExit();
+        }
+
         private void AddFiles(params string[] names)
         {
             Get<OpenFileDialog>("openFileDialog1").InitialDirectory = temp;
@@ -163,13 +168,25 @@ namespace FileShredderXtreme.Tests
         }
 
         [Fact]
-        public void DestroyReportsAPathThatIsGone()
+        public void DestroyReportsPathsThatAreGoneOrLocked()
         {
             var folder = Directory.CreateDirectory(Path.Combine(temp, "gone")).FullName;
             AddFolder(folder);
             Directory.Delete(folder);
-            Assert.Contains(Answering(() => Click("buttonShred")), s => s.StartsWith("Shredding completed with errors"));
+            // An immutable subfolder may not be moved or deleted, even by root.
+            var locked = Directory.CreateDirectory(Path.Combine(temp, "folder", "locked")).FullName;
+            AddFolder(Path.GetDirectoryName(locked));
+            Chattr("+i", locked);
+            try
+            {
+                Assert.Contains(Answering(() => Click("buttonShred")), s => s.StartsWith("Shredding completed with errors"));
+            }
+            finally
+            {
+                Chattr("-i", locked);
+            }
             Assert.Contains(folder, Get<string>("errorList"));
+            Assert.Contains(locked, Get<string>("errorList"));
         }
 
         [Fact]
