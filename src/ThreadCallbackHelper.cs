@@ -18,6 +18,10 @@ namespace FileShredderXtreme
 
         public static void SetHookHandle(Form form)
         {
+            // A hook from an earlier call that no dialog has removed yet is removed here, so it
+            // is not left in place with a delegate that may be collected.
+            if (_hookHandle != IntPtr.Zero)
+                WinApi.UnhookWindowsHookEx(_hookHandle);
             _procedure = new WinApi.WindowsHookProcedure((code, wP, lP) => HookCallback(form, code, wP, lP));
             // The hook is scoped to the calling thread only, so it must be set up on the UI thread
             // that shows the message box.
