@@ -68,8 +68,8 @@ namespace FileShredderXtreme
                                         var rect = new RECT(); //we want width of this to be our width
                                         WinApi.GetWindowRect(form.Handle, ref rect);
                                         // The width is taken from the main form, so the box spans
-                                        // the form's full width.
-                                        width = (rect.Right - rect.Left);
+                                        // the form's full width, but never shrinks below its own.
+                                        width = Math.Max(width, rect.Right - rect.Left);
                                     }
 
                                     //Resizes the height of the message box when too few are lines are found
@@ -95,14 +95,15 @@ namespace FileShredderXtreme
                                         lines -= 2;
                                         
                                         //if too few use a max height
+                                        //a box already taller keeps its own height, so no text is clipped
                                         if (lines <= 3 && maxCharsPerLine > 80)
-                                            height = 175 + (25 * 3);
+                                            height = Math.Max(height, 175 + (25 * 3));
                                         else if (lines <= 5)
-                                            height = 200 + 3 * 25 + 38; //does not quite match the same height as width, maybe +-20 more
+                                            height = Math.Max(height, 200 + 3 * 25 + 38); //does not quite match the same height as width, maybe +-20 more
                                         else //too many lines, use a fixed height
                                         {
-                                            //A static height works better than a dynamic formula here.
-                                            height = 200 + 3 * 25 + 38;
+                                            //A static minimum height works better than a dynamic formula here.
+                                            height = Math.Max(height, 200 + 3 * 25 + 38);
                                         }
                                         
                                     }
