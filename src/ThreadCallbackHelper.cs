@@ -100,7 +100,7 @@ namespace FileShredderXtreme
                                             height = Math.Max(height, 175 + (25 * 3));
                                         else if (lines <= 5)
                                             height = Math.Max(height, 200 + 3 * 25 + 38); //does not quite match the same height as width, maybe +-20 more
-                                        else //too many lines, use a fixed height
+                                        else //too many lines, use a fixed minimum height
                                         {
                                             //A static minimum height works better than a dynamic formula here.
                                             height = Math.Max(height, 200 + 3 * 25 + 38);
