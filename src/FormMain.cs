@@ -495,15 +495,14 @@ namespace FileShredderXtreme
                 pictureBoxLoading.Visible = true;
 
                 labelProgress.Text = "Shredding " + driveName + "'s Free Space.";
-                // Runs on the UI thread and pumps messages itself. The value is true only when the
-                // run was aborted, which is why no result box appears in that case.
-                var finished = shredFreeSpace(driveName, drive.AvailableFreeSpace, new Random(5));
+                // Runs on the UI thread and pumps messages itself.
+                var aborted = shredFreeSpace(driveName, drive.AvailableFreeSpace, new Random(5));
 
                 pictureBoxLoading.Visible = false;
                 groupFileShredding.Enabled = true;
                 buttonShredFreeSpace.Text = previousShredFreeSpaceButtonText;
                 labelProgress.Text = "Finished Shredding " + driveName + "'s Free Space.";
-                if (!finished)
+                if (!aborted)
                 {
                     if (errorList.Length != 0)
                     {
@@ -529,17 +528,16 @@ namespace FileShredderXtreme
             // Performs writes on the UI thread and calls DoEvents so the Abort button still works.
             var percent = 0;
             var previousPercent = 0;
-            long remainingBytes = 0;
+            long bytesWritten = 0;
 
             //append the drive with the string directly, so we work with that whole drive and not to some folder on the drive.
             using (var writer = new FileStream(drivepath + Path.DirectorySeparatorChar + "FileShredderXtremeOverwriteFreeSpace.deletemelater", FileMode.Create, FileAccess.Write, FileShare.None, 4096, FileOptions.WriteThrough | FileOptions.DeleteOnClose))
             {
                 var buffer = new byte[4096]; //size of 1 page on the drive and one sector of the drive
-                long length = bytesToOverwrite;
                 try
                 {
                     //write random bytes through out the file
-                    for (long pos = 0; pos < length; pos += buffer.Length)
+                    for (long pos = 0; pos < bytesToOverwrite; pos += buffer.Length)
                     {
                         if (abortShredding)
                         {
@@ -549,10 +547,10 @@ namespace FileShredderXtreme
 
                         random.NextBytes(buffer);
                         writer.Write(buffer, 0, buffer.Length);
-                        remainingBytes += buffer.Length;
+                        bytesWritten += buffer.Length;
 
                         //round to the nearest percent and only update the progress bar when the percentage changes, a lot less GUI updating.
-                        percent = (int)Math.Round((double)remainingBytes / bytesToOverwrite * 100);
+                        percent = (int)Math.Round((double)bytesWritten / bytesToOverwrite * 100);
                         if (percent != previousPercent)
                         {
                             progressBarShredding.PerformStep();
@@ -561,7 +559,7 @@ namespace FileShredderXtreme
 
                         // 10485760 bytes is 10 MB, so an extra message pump runs every 2560
                         // blocks.
-                        if (remainingBytes % 10485760 == 0)
+                        if (bytesWritten % 10485760 == 0)
                             Application.DoEvents(); //update the GUI every 10 MB to keep it highly responsive
 
                         previousPercent = percent;
