@@ -383,10 +383,10 @@ namespace FileShredderXtreme
                     // The length is read once up front. Both passes write whole blocks, so the
                     // file grows to the next multiple of blockSize; for example, 5000 bytes become
                     // 8192.
-                    var remainingBytes = writer.Length;
+                    var fileLength = writer.Length;
 
                     //report that large files take a while
-                    if (remainingBytes > 104857600) //Larger than 100 MB = about 1 min to write (varies with system)
+                    if (fileLength > 104857600) //Larger than 100 MB = about 1 min to write (varies with system)
                     {
                         labelProgessExtraInfo.Invoke(new MethodInvoker(delegate
                         {
@@ -398,7 +398,7 @@ namespace FileShredderXtreme
                     }
 
                     //write random bytes through out the file
-                    for (long pos = 0; pos < remainingBytes; pos += buffer.Length)
+                    for (long pos = 0; pos < fileLength; pos += buffer.Length)
                     {
                         //Grab the random bytes, then write them.
                         random.NextBytes(buffer);
@@ -409,7 +409,7 @@ namespace FileShredderXtreme
 
                     //second pass of random bytes through out the length of the file from the beginning.
                     Array.Clear(buffer, 0, buffer.Length);
-                    for (long pos = 0; pos < remainingBytes; pos += buffer.Length)
+                    for (long pos = 0; pos < fileLength; pos += buffer.Length)
                     {
                         random.NextBytes(buffer);
                         writer.Write(buffer, 0, buffer.Length);
