@@ -76,20 +76,20 @@ namespace FileShredderXtreme
                                     {
                                         //update the total lines and the lines per pixel
                                         int lines = 0, maxCharsPerLine = 0;
-                                        string tempString=""; IntPtr nextLine = IntPtr.Zero;
+                                        string tempString=""; IntPtr hwndChild = IntPtr.Zero;
                                         do                  //hwnd = big Message Box, hwndChild is the message box ID.
                                         {
                                             // Enumerates the dialog's child windows. The loop ends
                                             // when FindWindowEx returns zero, and that zero is
                                             // counted too.
-                                            nextLine = WinApi.FindWindowEx(hwnd, nextLine, null, null);
-                                            tempString = string.Concat(tempString, nextLine);
+                                            hwndChild = WinApi.FindWindowEx(hwnd, hwndChild, null, null);
+                                            tempString = string.Concat(tempString, hwndChild);
                                             if(tempString.Length > maxCharsPerLine)
                                             {
                                                 maxCharsPerLine = tempString.Length;
                                             }
                                             lines++;
-                                        } while (nextLine != (IntPtr)0);
+                                        } while (hwndChild != IntPtr.Zero);
 
                                         //subtract all the junk lines
                                         lines -= 2;
@@ -134,7 +134,7 @@ namespace FileShredderXtreme
                 Console.WriteLine(e.Message); Console.WriteLine(e.InnerException);
                 // Exceptions must not escape into native hook code, so the callback returns 0
                 // instead.
-                return (System.IntPtr)0; //This line is necessary to not crash the app.
+                return IntPtr.Zero; //This line is necessary to not crash the app.
             }
         }
     }

@@ -42,7 +42,7 @@ namespace FileShredderXtreme
         /// case the RECT is left as it was.
         /// </summary>
         [DllImport("user32.dll", SetLastError = true)]
-        public static extern bool GetWindowRect(IntPtr hwndParentDialog, ref RECT rect);
+        public static extern bool GetWindowRect(IntPtr hWnd, ref RECT rect);
         // constants taken from user32.dll
         public const short SWP_NOACTIVATE = 0x0010;
         /// <summary>
