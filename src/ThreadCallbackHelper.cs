@@ -94,7 +94,7 @@ namespace FileShredderXtreme
                                         //subtract all the junk lines
                                         lines -= 2;
                                         
-                                        //if too few use a max height
+                                        //if too few use a minimum height
                                         //a box already taller keeps its own height, so no text is clipped
                                         if (lines <= 3 && maxCharsPerLine > 80)
                                             height = Math.Max(height, 175 + (25 * 3));
